@@ -259,6 +259,24 @@ public class RecorridoTests
     }
 
     [Fact]
+    public void MovimientoAguasLlevaCadaAguaAlObjetivoUnaTrasOtra()
+    {
+        Objeto("Aguas").AddComponent<movimientoAguas>();
+        Objeto("targetAguas");
+        GameObject primera = Objeto("H2O(1)", 1f, 0f, 0f);
+        GameObject segunda = Objeto("H2O(2)", 0f, 0f, 1f);
+        Frames(4);
+        EstaEn(0.5f, 0f, 0f, primera);
+        EstaEn(0f, 0f, 1f, segunda);
+        Frames(4);
+        EstaEn(0f, 0f, 0f, primera);
+        EstaEn(0f, 0f, 1f, segunda);
+        Frames(8);
+        EstaEn(0f, 0f, 0f, segunda);
+        Frames(3);
+    }
+
+    [Fact]
     public void MovimientoCamaraAvanzaHaciaLaFlorHastaLlegar()
     {
         movimientoCamara camara = Objeto("Camara", 3f, 0f, 4f).AddComponent<movimientoCamara>();

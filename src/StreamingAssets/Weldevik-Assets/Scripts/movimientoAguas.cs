@@ -19,6 +19,10 @@ public class movimientoAguas : MonoBehaviour
         GameObject t = GameObject.Find("targetAguas");
         float step = speed * Time.deltaTime;
         GameObject a = GameObject.Find("H2O(" + numAgua + ")");
+        if (a == null)
+        {
+            return;
+        }
         target = t.transform;
         a.transform.position = Vector3.MoveTowards(a.transform.position, target.position, step);
         if (a.transform.position == target.position) {
