@@ -211,17 +211,24 @@ public class RecorridoTests
     public void LanzaElect2MandaElSiguienteElectronPorSuCamino()
     {
         lanzaElect2 lanzador = Objeto("lanzador").AddComponent<lanzaElect2>();
-        GameObject electron = Objeto("electron43 0");
-        electron.AddComponent<mueveTe>();
+        GameObject electron43 = Objeto("electron43 0");
+        electron43.AddComponent<mueveTe>();
+        GameObject electron47 = Objeto("electron47 0");
+        electron47.AddComponent<mueveTe>();
         Objeto("ptoE43-0", 0f, 0f, 3f);
         Objeto("ptoE43-1", 0f, 3f, 3f);
+        Objeto("ptoE47-0", 0f, 0f, -3f);
+        Objeto("ptoE47-1", 0f, -3f, -3f);
         Frames(1);
         lanzador.lanza43();
+        lanzador.lanza47();
         Frames(8);
-        EstaEn(0f, 0f, 3f, electron);
-        Assert.Equal(1, lanzador.electLanzadosTotal);
+        EstaEn(0f, 0f, 3f, electron43);
+        EstaEn(0f, 0f, -3f, electron47);
+        Assert.Equal(2, lanzador.electLanzadosTotal);
         Frames(9);
         Assert.Null(GameObject.Find("electron43 0"));
+        Assert.Null(GameObject.Find("electron47 0"));
     }
 
     [Fact]

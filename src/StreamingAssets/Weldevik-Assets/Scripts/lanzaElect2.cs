@@ -32,6 +32,7 @@ public class lanzaElect2 : MonoBehaviour
     public void lanza47()
     {
         electLanzadosTotal = electLanzadosTotal + 1;
+        StartCoroutine(Go47());
 
     }
 
