@@ -7,7 +7,7 @@ public class MueveCamCelula : MonoBehaviour
     int velocidad;
     int numeroWay ;
     private bool haycamino;
-    private GameObject cam;
+    private GameObject pto;
     FadeUI fader;
 
     void Start()
@@ -20,22 +20,22 @@ public class MueveCamCelula : MonoBehaviour
         haycamino = true;
         numeroWay = 1;
         velocidad = 1;
-        cam = GameObject.Find("Punto1");
+        pto = GameObject.Find("Punto1");
     }
 
     // Update is called once per frame
     void Update()
     {
 
-        if (haycamino && cam != null)
+        if (haycamino && pto != null)
         {
-            transform.position = Vector3.MoveTowards(transform.position, cam.transform.position, Time.deltaTime * velocidad);
-            if (transform.position == cam.transform.position)
+            transform.position = Vector3.MoveTowards(transform.position, pto.transform.position, Time.deltaTime * velocidad);
+            if (transform.position == pto.transform.position)
             {
                 numeroWay++;
-                cam = GameObject.Find("Punto" + numeroWay);
-                print(cam);
-                if (cam == null)
+                pto = GameObject.Find("Punto" + numeroWay);
+                print(pto);
+                if (pto == null)
                 {
                     haycamino = false;
                 }
